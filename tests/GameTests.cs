@@ -33,9 +33,12 @@ public class GameTests {
 		return game.sr_SceneManager.LSgo_UIGameObject[Index].active;
 	}
 	
-	private static int Count(Game game, int From){
+	/// <summary>
+	/// The cards scored: basic, rare, epic and legendary.
+	/// </summary>
+	private static int Scored(Game game){
 		int it_Sum = 0;
-		for (int Index = From; Index <= 6; Index++){ it_Sum = it_Sum + int.Parse(Hud(game, Index)); }
+		for (int Index = 3; Index <= 6; Index++){ it_Sum = it_Sum + int.Parse(Hud(game, Index)); }
 		return it_Sum;
 	}
 	
@@ -133,7 +136,7 @@ public class GameTests {
 			int it_Basic = int.Parse(Hud(game, 3));
 			int it_Powder = int.Parse(Hud(game, 2));
 			Play(game, "point Card " + Card, "click", "click");
-			Assert.Equal(Card, Count(game, 3));
+			Assert.Equal(Card, Scored(game));
 			Assert.True(int.Parse(Hud(game, 2)) >= it_Powder + 5);
 			if (5 - Card == it_Lucky){ Assert.Equal(it_Basic, int.Parse(Hud(game, 3))); }
 		}
