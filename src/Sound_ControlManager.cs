@@ -42,7 +42,7 @@ public class Sound_ControlManager : MonoBehaviour {
 	/// <summary>
 	/// A new Play on the same index restarts that clip rather than layering it.
 	/// </summary>
-	public void Control_PlaySound(byte MusicNumber){
-		as_Sound[MusicNumber].Play();
+	public void Control_PlaySound(byte SoundNumber){
+		as_Sound[SoundNumber].Play();
 	}
 }
