@@ -250,7 +250,7 @@ public class SceneManager : MonoBehaviour {
 			// The int overload of Random.Range leaves out the maximum, so the result is 0 to 3.
 			it_LuckyNumber = Random.Range(0,4);
 			
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[0],new Vector3(LSgo_UIPositionObject[0].transform.position.x,LSgo_UIPositionObject[0].transform.position.y,LSgo_UIPositionObject[0].gameObject.transform.position.z), LSgo_UIPositionObject[0].transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[0],new Vector3(LSgo_UIPositionObject[0].transform.position.x,LSgo_UIPositionObject[0].transform.position.y,LSgo_UIPositionObject[0].gameObject.transform.position.z), LSgo_UIPositionObject[0].transform.rotation);
 			
 			LSgo_UIGameObject[3].renderer.material.mainTexture = LStr_UIChangeTexture[4];
 		}
@@ -287,7 +287,7 @@ public class SceneManager : MonoBehaviour {
 				fl_ControlTimer = 0.0f;
 				sr_SoundControlManager.Control_PlaySound(3);
 				it_LuckyNumber = Random.Range(0,4);
-				GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[0],new Vector3(LSgo_UIPositionObject[0].transform.position.x,LSgo_UIPositionObject[0].transform.position.y,LSgo_UIPositionObject[0].gameObject.transform.position.z), LSgo_UIPositionObject[0].transform.rotation) as GameObject;
+				Instantiate(LSgo_UIEffectObject[0],new Vector3(LSgo_UIPositionObject[0].transform.position.x,LSgo_UIPositionObject[0].transform.position.y,LSgo_UIPositionObject[0].gameObject.transform.position.z), LSgo_UIPositionObject[0].transform.rotation);
 				
 				LSgo_UIGameObject[3].renderer.material.mainTexture = LStr_UIChangeTexture[4];
 			}
@@ -409,7 +409,7 @@ public class SceneManager : MonoBehaviour {
 		if (fl_TempDecider_01 < 1f){
 			it_NowCardLegendary = it_NowCardLegendary + 1;
 			sr_CameraShake.by_CameraShakeActive = 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[3],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[3],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			
 			// 5 percent gold chance; gold pays four times the dust of the normal card, e.g. a
 			// legendary gives 1600 instead of 400.
@@ -432,7 +432,7 @@ public class SceneManager : MonoBehaviour {
 		}else if((fl_TempDecider_01 >= 1f) & (fl_TempDecider_01 < 5f)){
 			it_NowCardEpic = it_NowCardEpic + 1;
 			sr_CameraShake.by_CameraShakeActive = 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[2],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[2],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			if (fl_TempDecider_02 < 5f){
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
@@ -449,7 +449,7 @@ public class SceneManager : MonoBehaviour {
 			
 		}else if((fl_TempDecider_01 >= 5f) & (fl_TempDecider_01 < 11f)){
 			it_NowCardRare = it_NowCardRare + 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			if (fl_TempDecider_02 < 5f){
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
@@ -469,7 +469,7 @@ public class SceneManager : MonoBehaviour {
 			// Basic cards have only a 2 percent gold chance, and only gold basics spawn an effect.
 			if (fl_TempDecider_02 < 2f){
 				it_NowMagicPowder = it_NowMagicPowder + 50;
-				GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+				Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(7);
 				int Tempoo = Random.Range(0,93);
@@ -497,7 +497,7 @@ public class SceneManager : MonoBehaviour {
 		if (fl_TempDecider_01 < 1f){
 			it_NowCardLegendary = it_NowCardLegendary + 1;
 			sr_CameraShake.by_CameraShakeActive = 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[3],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[3],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			
 			if (fl_TempDecider_02 < 5f){
 				it_NowMagicPowder = it_NowMagicPowder + 1600;
@@ -516,7 +516,7 @@ public class SceneManager : MonoBehaviour {
 		}else if((fl_TempDecider_01 >= 1f) & (fl_TempDecider_01 < 5f)){
 			it_NowCardEpic = it_NowCardEpic + 1;
 			sr_CameraShake.by_CameraShakeActive = 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[2],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[2],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			if (fl_TempDecider_02 < 5f){
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
@@ -532,7 +532,7 @@ public class SceneManager : MonoBehaviour {
 			}
 		}else{
 			it_NowCardRare = it_NowCardRare + 1;
-			GameObject go_TempNow = Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation) as GameObject;
+			Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 			if (fl_TempDecider_02 < 1f){
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
