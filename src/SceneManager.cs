@@ -419,14 +419,12 @@ public class SceneManager : MonoBehaviour {
 				sr_SoundControlManager.Control_PlaySound(10);
 				// The index range must match the texture list sizes: 32 legendary, 36 epic, 80
 				// rare, 93 basic, for both gold and normal lists.
-				int Tempoo = Random.Range(0,32);
-				TempScript.tr_CardForward = LStr_CardGoldLegendary[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldLegendary[Random.Range(0,32)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(6);
-				int Tempaa = Random.Range(0,32);
-				TempScript.tr_CardForward = LStr_CardNormalLegendary[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalLegendary[Random.Range(0,32)];
 			}
 			
 		}else if((fl_TempDecider_01 >= 1f) & (fl_TempDecider_01 < 5f)){
@@ -437,14 +435,12 @@ public class SceneManager : MonoBehaviour {
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(9);
-				int Tempoo = Random.Range(0,36);
-				TempScript.tr_CardForward = LStr_CardGoldEpic[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldEpic[Random.Range(0,36)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(5);
-				int Tempaa = Random.Range(0,36);
-				TempScript.tr_CardForward = LStr_CardNormalEpic[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalEpic[Random.Range(0,36)];
 			}
 			
 		}else if((fl_TempDecider_01 >= 5f) & (fl_TempDecider_01 < 11f)){
@@ -454,14 +450,12 @@ public class SceneManager : MonoBehaviour {
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(8);
-				int Tempoo = Random.Range(0,80);
-				TempScript.tr_CardForward = LStr_CardGoldRare[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldRare[Random.Range(0,80)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 20;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(4);
-				int Tempaa = Random.Range(0,80);
-				TempScript.tr_CardForward = LStr_CardNormalRare[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalRare[Random.Range(0,80)];
 			}
 			
 		}else{
@@ -472,13 +466,11 @@ public class SceneManager : MonoBehaviour {
 				Instantiate(LSgo_UIEffectObject[1],new Vector3(TempGameObject.transform.position.x,TempGameObject.transform.position.y,TempGameObject.transform.position.z),TempGameObject.transform.rotation);
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(7);
-				int Tempoo = Random.Range(0,93);
-				TempScript.tr_CardForward = LStr_CardGoldBasic[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldBasic[Random.Range(0,93)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 5;
 				sr_SoundControlManager.Control_PlaySound(11);
-				int Tempaa = Random.Range(0,93);
-				TempScript.tr_CardForward = LStr_CardNormalBasic[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalBasic[Random.Range(0,93)];
 			}
 			
 		}
@@ -503,14 +495,12 @@ public class SceneManager : MonoBehaviour {
 				it_NowMagicPowder = it_NowMagicPowder + 1600;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(10);
-				int Tempoo = Random.Range(0,32);
-				TempScript.tr_CardForward = LStr_CardGoldLegendary[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldLegendary[Random.Range(0,32)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(6);
-				int Tempaa = Random.Range(0,32);
-				TempScript.tr_CardForward = LStr_CardNormalLegendary[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalLegendary[Random.Range(0,32)];
 			}
 			
 		}else if((fl_TempDecider_01 >= 1f) & (fl_TempDecider_01 < 5f)){
@@ -521,14 +511,12 @@ public class SceneManager : MonoBehaviour {
 				it_NowMagicPowder = it_NowMagicPowder + 400;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(9);
-				int Tempoo = Random.Range(0,36);
-				TempScript.tr_CardForward = LStr_CardGoldEpic[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldEpic[Random.Range(0,36)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(5);
-				int Tempaa = Random.Range(0,36);
-				TempScript.tr_CardForward = LStr_CardNormalEpic[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalEpic[Random.Range(0,36)];
 			}
 		}else{
 			it_NowCardRare = it_NowCardRare + 1;
@@ -537,14 +525,12 @@ public class SceneManager : MonoBehaviour {
 				it_NowMagicPowder = it_NowMagicPowder + 100;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(8);
-				int Tempoo = Random.Range(0,80);
-				TempScript.tr_CardForward = LStr_CardGoldRare[Tempoo];
+				TempScript.tr_CardForward = LStr_CardGoldRare[Random.Range(0,80)];
 			}else{
 				it_NowMagicPowder = it_NowMagicPowder + 20;
 				sr_SoundControlManager.Control_PlaySound(11);
 				sr_SoundControlManager.Control_PlaySound(4);
-				int Tempaa = Random.Range(0,80);
-				TempScript.tr_CardForward = LStr_CardNormalRare[Tempaa];
+				TempScript.tr_CardForward = LStr_CardNormalRare[Random.Range(0,80)];
 			}
 		}
 	}
