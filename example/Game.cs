@@ -33,7 +33,7 @@ public class Game {
 			sr_Sound.ac_Sound_Clip[Count] = Clip(AR_SoundName[Count]);
 		}
 		sr_Sound.as_Music = new AudioSource[1];
-		sr_Sound.as_Sound = new AudioSource[18];
+		sr_Sound.as_Sound = new AudioSource[AR_SoundName.Length];
 		
 		Make("Background", "Background", 0f, 0f, 50f, "background", 100f, 100f);
 		
